@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class EndLevel : MonoBehaviour
+{
+    private bool levelCompleted;
+    private bool condition = true;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (condition) {
+            levelCompleted = true;
+        }
+        
+    }
+    private void OnTriggerEnter(Collider collider)
+    {
+        Debug.Log("Entered Trigger");
+        if (levelCompleted)
+        {
+            Application.LoadLevel(1);
+        }
+    }
+
+    public void objectiveMet() {
+        condition = true;
+    }
+}

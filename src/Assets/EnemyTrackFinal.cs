@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class EnemyTrackFinal : MonoBehaviour
+{
+    public GameObject endLevelTrigger;
+    public int childCnt;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        childCnt = this.transform.childCount;
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        childCnt = this.transform.childCount;
+
+        if (childCnt <= 0) {
+            endLevelTrigger.GetComponent<FinalLevelComplete>().objectiveMet();
+        }
+    }
+
+    public void updateChildCount() {
+        return;
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class instantiateTracker : MonoBehaviour
+{
+    public GameObject informationTracker;
+    public GameObject it;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        informationTracker = GameObject.Find("informationTracker");
+        if (informationTracker == null) {
+            Instantiate(it);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
