@@ -4,11 +4,12 @@ public class Level3Complete : MonoBehaviour
 {
     private bool levelCompleted;
     private bool condition = false;
+    public GameObject informationTracker;
 
     // Start is called before the first frame update
     void Start()
     {
-        
+        informationTracker = GameObject.Find("informationTracker");
     }
 
     // Update is called once per frame
@@ -24,7 +25,7 @@ public class Level3Complete : MonoBehaviour
         Debug.Log("Entered Trigger");
         if (levelCompleted)
         {
-            Application.LoadLevel(3);
+            Application.LoadLevel(informationTracker.GetComponent<gameInfo>().returnUnusedLevel());
         }
     }
 

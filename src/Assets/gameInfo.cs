@@ -32,7 +32,9 @@ public class gameInfo : MonoBehaviour
         Input.GetKeyDown(KeyCode.Q);
 
         if (levelList.Count == 6) {
-            Destroy(this.gameObject);
+            // a whole run is over: the next Play starts a new one
+            levelList.Clear();
+            addLevel(levelIndex);
         }
     }
 

@@ -51,7 +51,9 @@ namespace UnityEngine
 
         public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => activeSelf = value;
-        public T GetComponent<T>() where T : class => components.Find(c => c is T) as T;
+        public T GetComponent<T>() where T : class => destroyed
+            ? throw new System.InvalidOperationException("The GameObject " + name + " has been destroyed but you are still trying to access it.")
+            : components.Find(c => c is T) as T;
         public T AddComponent<T>() where T : Component, new()
         {
             var c = new T { gameObject = this };
