@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each job of ../shared/jobs.md played through the example's own scenes: the engine is static, so one test at a time.
+public class GameTests
+{
+    static void Start(int index) { Engine.Builder = Game.Build; Engine.Start(index); }
+    // the menu, then a level loaded as the game loads it, with the menu's tracker kept
+    static void Load(int index) { Start(0); Application.LoadLevel(index); Play(""); }
+    static void Play(string line) => Game.Play(line);
+    static int Scene => SceneManager.GetActiveScene().buildIndex;
+    static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
+    static void Kill(int count)
+    {
+        Transform enemies = GameObject.Find("Enemies").transform;
+        for (int i = 0; i < count; i++) Object.Destroy(enemies.GetChild(i).gameObject);
+        Play("");
+    }
+    static void KillAll() => Kill(GameObject.Find("Enemies").transform.childCount);
+
+    [Fact]
+    public void PlayRunsThreeDifferentLevelsThenTheBossThenANewRun()
+    {
+        Start(0);
+        var tracker = Get<gameInfo>("informationTracker");
+        var played = new List<int>();
+        Play("click@400,345");
+        for (int i = 0; i < 3; i++) { played.Add(Scene); KillAll(); Play("s 30"); }
+        Assert.Equal(new[] { 1, 2, 3 }, played.OrderBy(level => level));
+        Assert.Equal(4, Scene);
+        KillAll();
+        Play("s 30");
+        Assert.Equal(0, Scene);
+        Play("click@400,345");
+        Assert.InRange(Scene, 1, 3);
+        Assert.Equal(new[] { 0, Scene }, tracker.levelList);
+        Assert.Single(Engine.objects, o => o.name == "informationTracker");
+    }
+
+    [Fact]
+    public void EachLevelEndWaitsForTheObjectiveThenLoadsTheNextLevel()
+    {
+        foreach (int level in new[] { 1, 2, 3, 4 })
+        {
+            Load(level);
+            Play("s 30");
+            Assert.Equal(level, Scene);
+            Play("w 30");
+            KillAll();
+            Play("s 30");
+            if (level == 4) Assert.Equal(0, Scene);
+            else Assert.True(Scene != level && Scene >= 1 && Scene <= 3);
+        }
+    }
+
+    [Fact]
+    public void OnlyTheLastEnemyGoneMeetsTheObjective()
+    {
+        Load(1);
+        Kill(1);
+        Assert.Equal("Player Tag: Untagged", Get<Text>("ObjectiveText").text);
+        Play("s 30");
+        Assert.Equal(1, Scene);
+        Play("w 30");
+        Kill(1);
+        Play("s 30");
+        Assert.NotEqual(1, Scene);
+    }
+
+    [Fact]
+    public void ButtonsPressedInOrderTurnGreenAndGiveTheKey()
+    {
+        Load(2);
+        var bm = Get<BMScript>("BM");
+        var fills = new[] { bm.fill1, bm.fill2, bm.fill3, bm.fill4 }.Select(f => f.GetComponent<Image>()).ToArray();
+        for (int i = 0; i < 4; i++)
+        {
+            Play(i == 0 ? "a 40" : "a 30");
+            Assert.Equal(i > 0, !bm.Directions.activeSelf); // between two buttons: hidden
+            if (i > 0) Play("a 10");
+            Assert.True(bm.Directions.activeSelf);
+            Play("f");
+            Assert.Equal(Color.green, fills[i].color);
+        }
+        Assert.Equal("You have the key! Go to the next room!", Get<Text>("LevelObjective").text);
+        Play("d 160");
+        Play("s 30");
+        Assert.NotEqual(2, Scene);
+    }
+
+    [Fact]
+    public void AButtonOutOfOrderTurnsAllBlueAndStartsOver()
+    {
+        Load(2);
+        var bm = Get<BMScript>("BM");
+        Play("a 40");
+        Play("f");
+        Assert.Equal(Color.green, bm.fill1.GetComponent<Image>().color);
+        Play("a 80");
+        Play("f");
+        Assert.Equal(0, bm.currentButton);
+        Assert.All(new[] { bm.fill1, bm.fill2, bm.fill3, bm.fill4 }, f => Assert.Equal(Color.blue, f.GetComponent<Image>().color));
+        Play("d 80");
+        Play("f");
+        Assert.Equal(1, bm.currentButton);
+    }
+}
