@@ -110,4 +110,137 @@ public class GameTests
         Play("f");
         Assert.Equal(1, bm.currentButton);
     }
+
+    [Fact]
+    public void WasdMovesThePlayerReversedAndTheCamerasFollow()
+    {
+        Start(0);
+        Play("10");
+        Assert.True(GameObject.Find("Main Camera").transform.forward.x > 0.01f);
+        Assert.Equal(-1f, Get<Light>("Directional Light").shadowBias);
+
+        Start(1);
+        var player = GameObject.Find("Player").transform;
+        Play("w 10");
+        Assert.Equal(-1f, player.position.z, 3);
+        Assert.Equal(-1f, player.forward.z, 3);
+        Assert.True(Get<Animator>("Player").GetBool("walk"));
+        Play("d 10");
+        Assert.Equal(-1f, player.position.x, 3);
+        Play("");
+        Assert.False(Get<Animator>("Player").GetBool("walk"));
+        Vector3 camera = GameObject.Find("Main Camera").transform.position;
+        Assert.Equal(0f, Vector3.Distance(player.position + Vector3.up * 15, camera), 3);
+    }
+
+    [Fact]
+    public void FirstPersonRoomTurnsWithTheMouseAndMovesInItsOwnSpace()
+    {
+        Start(5);
+        Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+        var player = GameObject.Find("Player").transform;
+        Play("mouse@9,3");
+        Play("40");
+        Assert.Equal(1f, player.forward.x, 2);
+        Assert.True(GameObject.Find("Main Camera").transform.forward.y > 0.1f);
+        Play("w 10");
+        Assert.Equal(2f, player.position.x, 2);
+        Play("leftshift w");
+        Assert.Equal(22f, player.position.x, 2);
+        Transform enemy = GameObject.Find("Enemy").transform;
+        Assert.Equal(0f, Vector3.Distance(enemy.forward, (player.position - enemy.position).normalized), 2);
+        Play("escape");
+        Assert.Equal(CursorLockMode.None, Cursor.lockState);
+    }
+
+    [Fact]
+    public void FirstPersonRoomEndAndNextLevelLoadTheirLevels()
+    {
+        Start(5);
+        Play("w 35");
+        Assert.Equal(1, Scene);
+        Start(5);
+        Play("click@400,345");
+        Assert.Equal(1, Scene);
+        Start(5);
+        Get<nextLevelScript>("Next").numLevels = 1;
+        Play("click@400,345");
+        Assert.Equal(3, Scene);
+    }
+
+    [Fact]
+    public void SpaceHitsAtMostEveryTwoSecondsAndThreeHitsKill()
+    {
+        Load(2);
+        var enemy = Get<EnemySimpleFSM>("Enemy1");
+        Play("w 80");
+        Play("60");
+        Play("space");
+        Assert.Equal(60, enemy.currentHealth);
+        Play("");
+        Play("space");
+        Assert.Equal(60, enemy.currentHealth);
+        Play("99");
+        Play("space");
+        Assert.Equal(20, enemy.currentHealth);
+        Play("101");
+        Play("space");
+        Assert.Null(GameObject.Find("Enemy1"));
+        Assert.Equal(0, GameObject.Find("Enemies").transform.childCount);
+        Assert.Equal(90, Get<Combat>("Player").currentHealth);
+        Assert.Equal(90f, Get<Slider>("Bar").value);
+        Assert.Equal("90", Get<Text>("Bar").text);
+    }
+
+    [Fact]
+    public void ThePlayerAtNoHealthReturnsToTheMenu()
+    {
+        Load(2);
+        Play("w 80");
+        Play("2400");
+        Assert.Equal(2, Scene);
+        Assert.Equal(10, Get<Combat>("Player").currentHealth);
+        Play("100");
+        Assert.Equal(0, Scene);
+    }
+
+    [Fact]
+    public void AnEnemyWaitsChasesWithin13AndAttacksEveryFiveSeconds()
+    {
+        Load(2);
+        var enemy = Get<EnemySimpleFSM>("Enemy1");
+        Play("w 20");
+        Assert.Equal(EnemySimpleFSM.FSMState.Idle, enemy.curState);
+        Assert.Equal(-16f, enemy.transform.position.z);
+        Play("w 20");
+        Assert.Equal(EnemySimpleFSM.FSMState.Chase, enemy.curState);
+        Assert.True(enemy.transform.position.z > -16f);
+        Play("180");
+        Assert.Equal(EnemySimpleFSM.FSMState.Attack, enemy.curState);
+        var player = Get<Combat>("Player");
+        Assert.Equal(100, player.currentHealth);
+        Play("40");
+        Assert.Equal(90, player.currentHealth);
+        Play("230");
+        Assert.Equal(90, player.currentHealth);
+        Play("30");
+        Assert.Equal(80, player.currentHealth);
+    }
+
+    [Fact]
+    public void PowerUpsHalveHealFullyOrAddDamageAndAreGone()
+    {
+        Start(1);
+        var combat = Get<Combat>("Player");
+        Play("d 30");
+        Play("w 45");
+        Assert.Equal(50, combat.currentHealth);
+        Assert.Null(GameObject.Find("PowerUp0"));
+        Play("a 30");
+        Assert.Equal(100, combat.currentHealth);
+        Assert.Null(GameObject.Find("PowerUp1"));
+        Play("a 30");
+        Assert.Equal(60, combat.attackDamage);
+        Assert.Null(GameObject.Find("PowerUp2"));
+    }
 }
