@@ -133,11 +133,9 @@ namespace UnityEngine
         internal static void Next() { before = new HashSet<KeyCode>(held); click = null; }
         static KeyCode Key(string name) => Enum.Parse<KeyCode>(name, true);
         public static bool GetKey(KeyCode key) => held.Contains(key);
-        public static bool GetKey(string name) => GetKey(Key(name));
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
         public static bool GetKeyDown(string name) => GetKeyDown(Key(name));
-        public static bool GetKeyUp(KeyCode key) => !held.Contains(key) && before.Contains(key);
-        public static bool GetKeyUp(string name) => GetKeyUp(Key(name));
+        public static bool GetKeyUp(string name) => !held.Contains(Key(name)) && before.Contains(Key(name));
         public static float GetAxisRaw(string axisName) => GetAxis(axisName);
         public static float GetAxis(string axisName) => axisName switch
         {
@@ -149,7 +147,7 @@ namespace UnityEngine
         };
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {
