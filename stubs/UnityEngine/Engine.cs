@@ -65,8 +65,8 @@ namespace UnityEngine
             for (bool again = true; again;)
             {
                 again = false;
-                foreach (var b in Scripts().Where(b => !b.awoken)) { b.awoken = again = true; Send(b, "Awake"); }
-                foreach (var b in Scripts().Where(b => !b.started)) { b.started = again = true; Send(b, "Start"); }
+                foreach (var b in Live<MonoBehaviour>().Where(b => !b.awoken)) { b.awoken = again = true; Send(b, "Awake"); }
+                foreach (var b in Live<MonoBehaviour>().Where(b => !b.started)) { b.started = again = true; Send(b, "Start"); }
             }
         }
 
@@ -81,7 +81,7 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            var colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+            var colliders = Live<Collider>();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -102,8 +102,9 @@ namespace UnityEngine
             Send(b.gameObject, message, a);
         }
 
-        static List<MonoBehaviour> Scripts() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-        static void SendAll(string message) { foreach (var b in Scripts()) Send(b, message); }
+        // the components of that type on active objects
+        internal static List<T> Live<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+        static void SendAll(string message) { foreach (var b in Live<MonoBehaviour>()) Send(b, message); }
         static void Send(GameObject g, string message, object arg) { foreach (var b in g.components.OfType<MonoBehaviour>().ToList()) Send(b, message, arg); }
 
         // Unity's messages: a method of that name, public or private, called on enabled scripts of active objects
@@ -167,8 +168,8 @@ namespace UnityEngine
     public static class Physics
     {
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) =>
-            Engine.objects.Where(o => o.activeInHierarchy && (layerMask & 1 << o.layer) != 0).SelectMany(o => o.components.OfType<Collider>())
-                .Where(c => Vector3.Distance(c.transform.position, position) <= radius + c.radius).ToArray();
+            Engine.Live<Collider>().Where(c => (layerMask & 1 << c.gameObject.layer) != 0
+                && Vector3.Distance(c.transform.position, position) <= radius + c.radius).ToArray();
     }
 
     public class Collider : Component
