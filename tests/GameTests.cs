@@ -40,7 +40,7 @@ public class GameTests
         Play("click@400,345");
         Assert.InRange(Scene, 1, 3);
         Assert.Equal(new[] { 0, Scene }, tracker.levelList);
-        Assert.Single(Engine.objects, o => o.name == "informationTracker");
+        Assert.Single(Engine.objects, o => o.GetComponent<gameInfo>() != null);
     }
 
     [Fact]

@@ -10,7 +10,7 @@ public class instantiateTracker : MonoBehaviour
     {
         informationTracker = GameObject.Find("informationTracker");
         if (informationTracker == null) {
-            Instantiate(it);
+            Instantiate(it).name = "informationTracker";
         }
     }
 

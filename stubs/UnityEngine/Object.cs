@@ -20,7 +20,7 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original)
         {
-            var copy = new GameObject(original.name) { tag = original.tag, layer = original.layer };
+            var copy = new GameObject(original.name + "(Clone)") { tag = original.tag, layer = original.layer };
             copy.transform.position = original.transform.position;
             copy.transform.rotation = original.transform.rotation;
             foreach (Component c in original.components.Where(c => !(c is Transform)))
