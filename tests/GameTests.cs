@@ -148,7 +148,11 @@ public class GameTests
         Play("leftshift w");
         Assert.Equal(22f, player.position.x, 2);
         Transform enemy = GameObject.Find("Enemy").transform;
-        Assert.Equal(0f, Vector3.Distance(enemy.forward, (player.position - enemy.position).normalized), 2);
+        enemy.position = enemy.position + Vector3.up * 2; // standing higher, it still turns level
+        Play("");
+        Vector3 toPlayer = player.position - enemy.position;
+        toPlayer.y = 0;
+        Assert.Equal(0f, Vector3.Distance(enemy.forward, toPlayer.normalized), 2);
         Play("escape");
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
     }

@@ -53,7 +53,7 @@ public class Enemy : MonoBehaviour
     // This method will constantly make sure the enemy is facing the player.
     public void lookAtPlayer() {
         Vector3 LookDirection = player.transform.position - this.transform.position;
-        LookDirection.y = this.transform.position.y;
+        LookDirection.y = 0;
         Quaternion PlayerRotation = Quaternion.LookRotation(LookDirection);
         this.transform.rotation = Quaternion.Slerp(this.transform.rotation, PlayerRotation, 1);
     }
