@@ -166,8 +166,8 @@ public class GameTests
         Start(5);
         Play("click@400,345");
         Assert.Equal(1, Scene);
-        Start(5);
-        Get<nextLevelScript>("Next").numLevels = 1;
+        Application.LoadLevel(5); // the room again: the count goes on
+        Play("");
         Play("click@400,345");
         Assert.Equal(3, Scene);
     }

@@ -9,7 +9,7 @@ public class nextLevelScript : MonoBehaviour
     private int origin_x;
     private int origin_y;
 
-    public int numLevels = 0;
+    public static int numLevels = 0;
     // Start is called before the first frame update
     void Start()
     {
