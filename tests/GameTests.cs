@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -200,12 +201,18 @@ public class GameTests
     public void ThePlayerAtNoHealthReturnsToTheMenu()
     {
         Load(2);
+        Get<gameInfo>("informationTracker").levelList.InsertRange(0, new[] { 0, 1 }); // the player died in level 1 before
         Play("w 80");
         Play("2400");
         Assert.Equal(2, Scene);
         Assert.Equal(10, Get<Combat>("Player").currentHealth);
         Play("100");
         Assert.Equal(0, Scene);
+        Play("click@400,345");
+        Assert.Equal(3, Scene);
+        KillAll();
+        Assert.True(Task.Run(() => Play("s 30")).Wait(10000)); // all three levels used: no endless search
+        Assert.Equal(4, Scene);
     }
 
     [Fact]

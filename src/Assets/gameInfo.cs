@@ -31,7 +31,7 @@ public class gameInfo : MonoBehaviour
     {
         Input.GetKeyDown(KeyCode.Q);
 
-        if (levelList.Count == 6) {
+        if (levelIndex == 0 && isUsed(4)) {
             // a whole run is over: the next Play starts a new one
             levelList.Clear();
             addLevel(levelIndex);
@@ -48,7 +48,7 @@ public class gameInfo : MonoBehaviour
     public int returnUnusedLevel(){
 
         int x, s = 1, e = 4;
-        if (this.levelList.Count == 4) {
+        if (isUsed(1) && isUsed(2) && isUsed(3)) {
             return 4;
         }
         else {
