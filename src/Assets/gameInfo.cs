@@ -29,8 +29,6 @@ public class gameInfo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Input.GetKeyDown(KeyCode.Q);
-
         if (levelIndex == 0 && isUsed(4)) {
             // a whole run is over: the next Play starts a new one
             levelList.Clear();

@@ -122,7 +122,7 @@ namespace UnityEngine
         public static float time, deltaTime = 0.02f;
     }
 
-    public enum KeyCode { A, D, F, Q, S, W, Space, LeftShift, Escape }
+    public enum KeyCode { A, D, F, S, W, Space, LeftShift, Escape }
 
     public static class Input
     {
