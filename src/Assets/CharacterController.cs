@@ -17,19 +17,19 @@ public class CharacterController : MonoBehaviour
     void Update()
     {
 
-        float temp = 1.0f;
+        float currentSpeed = 1.0f;
         // Sprint Script
 
         if (Input.GetKey(KeyCode.LeftShift)) {
-            temp = sprintSpeed;
+            currentSpeed = sprintSpeed;
         }
         else {
-            temp = speed;
+            currentSpeed = speed;
         }
 
 
-        translation = Input.GetAxis("Vertical") * temp * Time.deltaTime;
-        straffe = Input.GetAxis("Horizontal") * temp * Time.deltaTime;
+        translation = Input.GetAxis("Vertical") * currentSpeed * Time.deltaTime;
+        straffe = Input.GetAxis("Horizontal") * currentSpeed * Time.deltaTime;
         transform.Translate(straffe, 0, translation);
 
         if (Input.GetKeyDown("escape")){
